@@ -22,9 +22,10 @@ public class NewHighScores : MonoBehaviour {
 		bhInv = 1.0f/(float)baseheight;
     	float ratio = Screen.height * bhInv;				
 		
-		// Only the Normal label is rescaled; the Fast and Reverse labels keep their Inspector font
-		// sizes.
+		// The three labels are rescaled alike from their Inspector font sizes.
 		NormalHSD.fontSize = (int)(NormalHSD.fontSize * ratio);
+		FastHSD.fontSize = (int)(FastHSD.fontSize * ratio);
+		ReverseHSD.fontSize = (int)(ReverseHSD.fontSize * ratio);
 		
 	}
 	
