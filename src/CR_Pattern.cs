@@ -169,7 +169,7 @@ public class CR_Pattern : MonoBehaviour
 				
 				// The answer window grows linearly: with TimeBase 2 and TimeExtension 0.5, a
 				// five-entry pattern allows 4.5 seconds.
-				float WaitPeriod = TimeBase + ((float)_pattern.Count)*TimeExtension;
+				float WaitPeriod = TimeBase + _pattern.Count*TimeExtension;
 				yield return new WaitForSeconds(WaitPeriod);
 				
 				

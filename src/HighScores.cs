@@ -18,7 +18,7 @@ public class HighScores : MonoBehaviour {
 		SW = Screen.width;
 		SH = Screen.height;
 
-		bhInv = 1.0f/(float)baseheight;
+		bhInv = 1.0f/baseheight;
     	// Scales layout to a 300-pixel reference height; a 1920-pixel-high screen gives a ratio of
     	// 6.4.
     	ratio = SH * bhInv;

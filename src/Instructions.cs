@@ -16,7 +16,7 @@ public class Instructions : MonoBehaviour {
 		SW = Screen.width;
 		SH = Screen.height;
 
-		bhInv = 1.0f/(float)baseheight;
+		bhInv = 1.0f/baseheight;
     	ratio = SH * bhInv;
 	
 	

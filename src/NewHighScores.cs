@@ -19,7 +19,7 @@ public class NewHighScores : MonoBehaviour {
         FastHS = PlayerPrefs.GetInt("FastSpeedHS");
         ReverseHS = PlayerPrefs.GetInt("ReverseSpeedHS");
 				
-		bhInv = 1.0f/(float)baseheight;
+		bhInv = 1.0f/baseheight;
     	float ratio = Screen.height * bhInv;				
 		
 		// The three labels are rescaled alike from their Inspector font sizes.
