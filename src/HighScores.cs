@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class HighScores : MonoBehaviour {
 
-    private int NormalHS, FastHS, RHS;
+    private int NormalHS, FastHS, ReverseHS;
     private int SW, SH;
     public const float baseheight = 300f; 
 	private float bhInv, ratio; 
@@ -13,7 +13,7 @@ public class HighScores : MonoBehaviour {
 	{
 		NormalHS = PlayerPrefs.GetInt("MediumSpeedHS");
         FastHS = PlayerPrefs.GetInt("FastSpeedHS");
-        RHS = PlayerPrefs.GetInt("ReverseSpeedHS");
+        ReverseHS = PlayerPrefs.GetInt("ReverseSpeedHS");
 
 		SW = Screen.width;
 		SH = Screen.height;
@@ -51,7 +51,7 @@ public class HighScores : MonoBehaviour {
         GUI.Label(new Rect(0, SH / 2 - 10 * ratio, SW, 20), "Fast Mode",  bs);
         GUI.Label(new Rect(0, SH / 2 + 15 * ratio, SW, 20), " " + FastHS + " ",  bs);
         GUI.Label(new Rect(0, SH / 4 * 3 - 10 * ratio, SW, 20), "Reverse Mode",  bs);
-        GUI.Label(new Rect(0, SH / 4 * 3 + 15 * ratio, SW, 20), " " + RHS + " ",  bs);
+        GUI.Label(new Rect(0, SH / 4 * 3 + 15 * ratio, SW, 20), " " + ReverseHS + " ",  bs);
         GUI.Label(new Rect(0, SH - 30 * ratio, SW, 20), "Back",  bs);
     }
 }
